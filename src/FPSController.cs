@@ -19,15 +19,12 @@ public class FPSController : MonoBehaviour {
         // Input adds to the current velocity every frame; y is left to physics.
         Vector3 finalVelocity = rb.velocity + inputSpeed;
 
-        // Each axis is capped separately, so diagonal speed can reach about 1.41 × MaxSpeed.
-        if (finalVelocity.x > MaxSpeed)
-            finalVelocity.x = MaxSpeed;
-        if (finalVelocity.x < -MaxSpeed)
-            finalVelocity.x = -MaxSpeed;
-        if (finalVelocity.z > MaxSpeed)
-            finalVelocity.z = MaxSpeed;
-        if (finalVelocity.z < -MaxSpeed)
-            finalVelocity.z = -MaxSpeed;
+        float horizontalSpeed = new Vector3(finalVelocity.x, 0, finalVelocity.z).magnitude;
+        if (horizontalSpeed > MaxSpeed)
+        {
+            finalVelocity.x *= MaxSpeed / horizontalSpeed;
+            finalVelocity.z *= MaxSpeed / horizontalSpeed;
+        }
 
         rb.velocity = finalVelocity;
 	}
