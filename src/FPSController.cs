@@ -16,8 +16,8 @@ public class FPSController : MonoBehaviour {
 	
 	void Update () {
         GetInput();
-        // Input adds to the current velocity every frame; y is left to physics.
-        Vector3 finalVelocity = rb.velocity + inputSpeed;
+        // Input adds to the current velocity per 60th of a second; y is left to physics.
+        Vector3 finalVelocity = rb.velocity + inputSpeed * Time.deltaTime * 60f;
 
         float horizontalSpeed = new Vector3(finalVelocity.x, 0, finalVelocity.z).magnitude;
         if (horizontalSpeed > MaxSpeed)
