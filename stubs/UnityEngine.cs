@@ -103,7 +103,7 @@ public class MonoBehaviour : Component {
 }
 
 public class Transform : Component {
-  public Vector3 position, forward = new Vector3 (0, 0, 1);
+  public Vector3 position, forward = new (0, 0, 1);
 
   public void LookAt (Transform target) {
     if (target)
@@ -120,10 +120,10 @@ public class Transform : Component {
 public struct Vector3 (float x, float y, float z) {
   public float x = x, y = y, z = z;
   public static Vector3 zero;
-  public static Vector3 up => new Vector3 (0, 1, 0);
+  public static Vector3 up => new (0, 1, 0);
   public float magnitude => MathF.Sqrt (x * x + y * y + z * z);
-  public static Vector3 operator + (Vector3 a, Vector3 b) => new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z);
-  public static Vector3 operator * (Vector3 a, float d) => new Vector3 (a.x * d, a.y * d, a.z * d);
+  public static Vector3 operator + (Vector3 a, Vector3 b) => new (a.x + b.x, a.y + b.y, a.z + b.z);
+  public static Vector3 operator * (Vector3 a, float d) => new (a.x * d, a.y * d, a.z * d);
   public override string ToString () => $"({x:0.0}, {y:0.0}, {z:0.0})";
 }
 
