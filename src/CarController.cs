@@ -66,11 +66,11 @@ public class CarController : MonoBehaviour {
     if (_speed < Speed) {
       _speed += Time.deltaTime;
     }
-    Vector3 foo = transform.forward * _speed;
+    Vector3 velocity = transform.forward * _speed;
     if (Boost) {
-      foo *= 2;
+      velocity *= 2;
     }
-    rb.velocity = foo;
+    rb.velocity = velocity;
   }
 
   public void Stop () {

@@ -23,24 +23,24 @@ public class GameMaster : MonoBehaviour {
     Score = 0;
   }
 
-  public void Teleport (Vector3 bar) {
-    transform.position = bar;
+  public void Teleport (Vector3 position) {
+    transform.position = position;
     MyAudio.clip = PortSound;
     MyAudio.Play ();
   }
 
-  public void Say (string foo, float dur) {
+  public void Say (string text, float dur) {
     StopAllCoroutines ();
     Color c = Speech.color;
     c.a = 1f;
     Speech.color = c;
-    StartCoroutine (MakeSpeech (foo, dur));
+    StartCoroutine (MakeSpeech (text, dur));
     MyAudio.clip = ThoughtSound;
     MyAudio.Play ();
   }
 
-  IEnumerator MakeSpeech (string foo, float dur) {
-    Speech.text = foo;
+  IEnumerator MakeSpeech (string text, float dur) {
+    Speech.text = text;
     yield return new WaitForSeconds (dur);
     Color _c = Speech.color;
     while (_c.a > 0f) {

@@ -14,21 +14,21 @@ public class SayArray : MonoBehaviour {
     if (coll.tag == "Player" && Time.time > LastSpeech + 1f) {
       LastSpeech = Time.time;
       GameMaster gm = coll.GetComponent<GameMaster> ();
-      string foo;
+      string line;
       if (i >= Lines.Length) {
 	if (Loop) {
 	  i = 0;
-	  foo = Lines [i];
+	  line = Lines [i];
 	}
 	else {
-	  foo = Lines [Lines.Length - 1];
+	  line = Lines [Lines.Length - 1];
 	}
       }
       else {
-	foo = Lines [i];
+	line = Lines [i];
       }
       i ++;
-      gm.Say (foo, Duration);
+      gm.Say (line, Duration);
     }
   }
 
